@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31;
 
 /// <summary>
 /// Scrollable reference page drawn with IMGUI; touch drags scroll it and a swipe leaves a short

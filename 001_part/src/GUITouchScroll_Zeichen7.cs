@@ -1,5 +1,4 @@
 using UnityEngine;
-using P31;
 
 /// <summary>
 /// Page showing two full-screen images with the same touch scrolling and glide as the reference

@@ -3,7 +3,6 @@ using Prime31;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using UnityEngine.SocialPlatforms;
 
 
 /// <summary>
