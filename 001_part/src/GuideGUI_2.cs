@@ -48,7 +48,7 @@ public class GuideGUI_2 : MonoBehaviour
 	
 	void OnGUI()
 	{
-		// Rows step by 1/8 of the height (0.15, 0.275, 0.4, 0.525) and buttons are 1/10 tall,
+		// Rows step by 1/8 of the height (0.15, 0.275, 0.4, 0.525, and 0.65 in the 7-10 band) and buttons are 1/10 tall,
 		// leaving a 1/40 gap. The x and width keep a 5/96 margin on both sides.
 		if(PlayerPrefs.GetString("Grade") == "5-6") // checks the grade segment of the user
 		{
@@ -110,6 +110,14 @@ public class GuideGUI_2 : MonoBehaviour
 			{
 				Camera.main.audio.Play();
 				Formen7.SetActive(true);
+				gameObject.SetActive(false);
+			}
+			
+			//Prozente
+			if(GUI.Button(new Rect(5*Screen.width/96, 13*Screen.height/20, 43*Screen.width/48, Screen.height/10), GUIContent.none, btnProzenteStyle))
+			{
+				Camera.main.audio.Play();
+				Prozente7.SetActive(true);
 				gameObject.SetActive(false);
 			}
 			
