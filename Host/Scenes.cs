@@ -184,7 +184,7 @@ static class Scenes
 		MainCamera();
 		GameObject car = Obj("Car");
 		Material body = new Material { name = "Body" };
-		Add<MeshRenderer>(car, r => r.material = body);
+		Add<MeshRenderer>(car);
 		GameObject frame = Obj("Frame");
 		Add<MeshRenderer>(frame);
 		GameObject shot = Obj("CapturedShot");

@@ -31,14 +31,11 @@ public abstract class TrackableBehaviour : MonoBehaviour
 	readonly List<ITrackableEventHandler> mHandlers = new List<ITrackableEventHandler>();
 
 	public string TrackableName { get { return mTrackableName; } }
-	public Status CurrentStatus { get { return mStatus; } }
-	public Trackable Trackable { get { return mTrackable; } }
 
 	/// <summary>The editor's part: names the target this behaviour stands for.</summary>
 	public void SetNameForTrackable(string name) { mTrackableName = name; }
 
 	public void RegisterTrackableEventHandler(ITrackableEventHandler handler) { mHandlers.Add(handler); }
-	public bool UnregisterTrackableEventHandler(ITrackableEventHandler handler) { return mHandlers.Remove(handler); }
 
 	/// <summary>The tracker's report for this frame: a changed status is passed to every handler.</summary>
 	public void OnTrackerUpdate(Status newStatus)

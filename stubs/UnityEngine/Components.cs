@@ -46,7 +46,7 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		public string name;
-		public float time, speed = 1;
+		public float time;
 		public bool enabled;
 	}
 
@@ -73,14 +73,13 @@ namespace UnityEngine
 		}
 		internal void Advance(float dt)
 		{
-			foreach (AnimationState s in states) if (s.enabled) s.time += dt * s.speed;
+			foreach (AnimationState s in states) if (s.enabled) s.time += dt;
 		}
 	}
 
 	public class Renderer : Component
 	{
 		bool mEnabled = true;
-		public Material material;
 		public bool enabled
 		{
 			get { return mEnabled; }

@@ -8,17 +8,14 @@ namespace UnityEngine
 	public class GUIContent
 	{
 		public string text;
-		public Texture image;
-		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; }
 		public static GUIContent none { get { return new GUIContent(""); } }
 	}
 
 	public class GUIStyleState
 	{
 		public Texture2D background;
-		public Color textColor = Color.black;
+		public Color textColor;
 	}
 
 	public class Font : Object { }
@@ -31,8 +28,7 @@ namespace UnityEngine
 		public Vector2 contentOffset;
 		public int fontSize;
 		public Font font;
-		public float fixedHeight, fixedWidth;
-		public bool wordWrap;
+		public float fixedHeight;
 
 		public static GUIStyle none { get { return new GUIStyle { name = "none" }; } }
 
@@ -113,7 +109,6 @@ namespace UnityEngine
 		public static void Label(Rect r, string text, GUIStyle style) { Record("Label", Place(r), text, style); }
 		public static void Label(Rect r, GUIContent c, GUIStyle style) { Label(r, Text(c), style); }
 		public static void Label(Rect r, Texture image, GUIStyle style) { Label(r, "", style); }
-		public static void Box(Rect r, string text) { Record("Box", Place(r), text, skin.GetStyle("box")); }
 
 		public static bool Button(Rect r, string text) { return Button(r, text, skin.GetStyle("button")); }
 		public static bool Button(Rect r, string text, GUIStyle style)

@@ -68,7 +68,6 @@ namespace UnityEngine
 		readonly Transform mTransform;
 		bool mActiveSelf = true;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -79,9 +78,7 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return mTransform; } }
-		public bool activeSelf { get { return mActiveSelf; } }
 		public bool activeInHierarchy { get { return mActiveSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		/// <summary>A change is printed, so a player sees what shows and hides.</summary>
 		public void SetActive(bool value)
@@ -125,7 +122,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
 		/// <summary>This object's and its active children's components of type T, as Unity's default.</summary>
@@ -146,15 +142,13 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform mParent;
-		public Vector3 position, localScale = Vector3.one;
-		public Quaternion rotation = Quaternion.identity;
+		public Vector3 position, localScale;
 
 		public Transform parent
 		{
@@ -166,10 +160,7 @@ namespace UnityEngine
 				if (value != null) value.children.Add(this);
 			}
 		}
-		public int childCount { get { return children.Count; } }
 		public Transform FindChild(string name) { return children.FirstOrDefault(c => c.name == name); }
-		public Transform Find(string name) { return FindChild(name); }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 	}
 
 	public class Behaviour : Component
@@ -194,8 +185,6 @@ namespace UnityEngine
 		internal bool awoken, started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Player.StartCoroutine(this, routine); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	/// <summary>What Unity's serializer gives a new component: styles named after their fields, "" for
@@ -209,7 +198,6 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsNotSerialized) continue;
 					object value = f.GetValue(c);
 					if (f.FieldType == typeof(GUIStyle) && value == null)
 						f.SetValue(c, new GUIStyle { name = f.Name });
