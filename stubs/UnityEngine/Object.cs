@@ -47,7 +47,6 @@ namespace UnityEngine
 			foreach (GameObject go in Player.objects.ToArray())
 			{
 				if (!go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) found.Add(go);
 				found.AddRange(go.components.Where(c => type.IsInstanceOfType(c)));
 			}
 			Array result = Array.CreateInstance(type, found.Count);
@@ -175,10 +174,7 @@ namespace UnityEngine
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class Coroutine : YieldInstruction
-	{
-		internal bool done;
-	}
+	public sealed class Coroutine : YieldInstruction { }
 
 	public class MonoBehaviour : Behaviour
 	{

@@ -26,7 +26,6 @@ namespace UnityEngine
 			public IEnumerator body;
 			public object wait;
 			public float until;
-			public Coroutine handle;
 		}
 
 		/// <summary>Destroys the current scene and builds the named one; Awake runs once it is built.</summary>
@@ -112,21 +111,23 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
 		{
-			Routine r = new Routine { owner = owner, body = body, handle = new Coroutine() };
-			Step(r);
-			if (!r.handle.done) routines.Add(r);
-			return r.handle;
+			Routine r = new Routine { owner = owner, body = body };
+			if (Step(r)) routines.Add(r);
+			return new Coroutine();
 		}
 
-		static void Step(Routine r)
+		/// <summary>Runs the routine to its next yield; false once it has ended.</summary>
+		static bool Step(Routine r)
 		{
-			bool more;
-			try { more = r.body.MoveNext(); }
-			catch (Exception e) { Report(e); more = false; }
-			if (!more) { r.handle.done = true; return; }
+			try
+			{
+				if (!r.body.MoveNext()) return false;
+			}
+			catch (Exception e) { Report(e); return false; }
 			r.wait = r.body.Current;
 			WaitForSeconds seconds = r.wait as WaitForSeconds;
 			if (seconds != null) r.until = Time.time + seconds.seconds;
+			return true;
 		}
 
 		static void RunRoutines(bool endOfFrame)
@@ -137,9 +138,7 @@ namespace UnityEngine
 				if (!Live(r.owner)) { routines.Remove(r); continue; }
 				if ((r.wait is WaitForEndOfFrame) != endOfFrame) continue;
 				if (r.wait is WaitForSeconds && Time.time < r.until) continue;
-				if (r.wait is Coroutine && !((Coroutine)r.wait).done) continue;
-				Step(r);
-				if (r.handle.done) routines.Remove(r);
+				if (!Step(r)) routines.Remove(r);
 			}
 		}
 	}
