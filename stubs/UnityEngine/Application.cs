@@ -56,8 +56,8 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Set(key, value.ToString()); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static int GetInt(string key) { int v; return Values.ContainsKey(key) && int.TryParse(values[key], out v) ? v : 0; }
-		public static string GetString(string key) { return Values.ContainsKey(key) ? values[key] : ""; }
+		public static int GetInt(string key) { int v; return int.TryParse(GetString(key), out v) ? v : 0; }
+		public static string GetString(string key) { string v; return Values.TryGetValue(key, out v) ? v : ""; }
 		public static void DeleteKey(string key)
 		{
 			if (Values.Remove(key)) Save();

@@ -88,9 +88,12 @@ namespace UnityEngine
 			return new Rect(r.x + o.x, r.y + o.y, r.width, r.height).ToString();
 		}
 
+		/// <summary>A control's text on one line, as shown and as a click names it.</summary>
+		static string OneLine(string text) { return (text ?? "").Replace("\n", "\\n"); }
+
 		internal static void Record(string kind, string rect, string text, GUIStyle style)
 		{
-			text = (text ?? "").Replace("\n", "\\n");
+			text = OneLine(text);
 			if (text.Length > 60) text = text.Substring(0, 60);
 			Texture2D shown = style == null ? null : style.normal.background;
 			Drawn.Add(kind + " " + rect + " \"" + text + "\" " + (style == null ? "" : style.name) + (shown && shown.name != "" ? " [" + shown.name + "]" : ""));
@@ -98,7 +101,7 @@ namespace UnityEngine
 
 		internal static bool Clicked(string text, GUIStyle style)
 		{
-			if (PendingClick == null || (PendingClick != (text ?? "").Replace("\n", "\\n") && (style == null || PendingClick != style.name))) return false;
+			if (PendingClick == null || (PendingClick != OneLine(text) && (style == null || PendingClick != style.name))) return false;
 			PendingClick = null;
 			return true;
 		}
