@@ -54,9 +54,10 @@ static class Program
 					Player.Frame();
 					Input.Held.Clear();
 					break;
+				case "tap":
 				case "drag":
-					float dy = float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture);
-					foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
+					float dy = words[0] == "tap" ? 0 : float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture);
+					foreach (TouchPhase phase in words[0] == "tap" ? new[] { TouchPhase.Began, TouchPhase.Ended } : new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended })
 					{
 						Input.touches = new[] { new Touch { phase = phase, deltaTime = Player.FrameTime, deltaPosition = new Vector2(0, phase == TouchPhase.Moved ? dy : 0) } };
 						Player.Frame();

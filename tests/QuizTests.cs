@@ -79,6 +79,11 @@ public class QuizTests
 			q = AnswerKey.OnScreen(screen);
 			app.Do("click mystyle[" + (q.Answer - 1) + "]");
 			Assert.Equal("Frage:\\n2/20\\nPunktestand:\\n250", Score(app.Show()));
+
+			app.Do("wait 2.1", "wait 15");
+			q = AnswerKey.OnScreen(app.Show());
+			app.Do("click mystyle[" + (q.Answer - 1) + "]");
+			Assert.Equal("Frage:\\n3/20\\nPunktestand:\\n350", Score(app.Show()));
 		}
 	}
 

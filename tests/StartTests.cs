@@ -50,7 +50,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void ImprintScrollsWithADragAndStopsAtBothEnds()
+	public void ImprintScrollsWithADragGlidesHalfASecondAndStopsAtBothEnds()
 	{
 		using (App app = new App())
 		{
@@ -58,8 +58,9 @@ public class StartTests
 			app.Do("click Impressum");
 			Assert.Contains("Label - \"\\nBelnorio GmbH,", app.Do("show"));
 			Assert.Contains("scroll 0 of 1054", app.Do("drag -300", "show"));
-			int dragged = int.Parse(Regex.Match(app.Do("drag 50", "wait 1", "show"), "scroll (\\d+) of").Groups[1].Value);
-			Assert.InRange(dragged, 51, 333);
+			// 20 pixels dragged in a frame, then 600 px/s easing to zero over half a second.
+			Assert.Contains("scroll 159 of 1054", app.Do("drag 20", "wait 1", "show"));
+			Assert.Contains("scroll 159 of 1054", app.Do("tap", "wait 1", "show"));
 			Assert.Contains("scroll 334 of 1054", app.Do("drag 2000", "wait 1", "show"));
 			Assert.Contains("MainMenuGUI: active", app.Do("click Zurück"));
 		}
@@ -121,8 +122,9 @@ public class StartTests
 				Assert.Contains(page[2] + ": active", app.Do("click " + page[1]));
 				Assert.Contains(app.Show(), c => c.Kind == "Label" && (c.Text.Length > 20 || c.Style == "imgStyle"));
 
-				Match dragged = Regex.Match(app.Do("drag 20", "wait 1", "show"), "scroll (\\d+) of");
-				Assert.True(int.Parse(dragged.Groups[1].Value) > 20, page[2] + " glides on after the drag");
+				string dragged = Regex.Match(app.Do("drag 20", "wait 1", "show"), "scroll \\d+ of").Value;
+				Assert.True(dragged == "scroll 159 of", page[2] + " glides half a second after the drag: " + dragged);
+				Assert.True(app.Do("tap", "wait 1", "show").Contains(dragged), page[2] + " stays put after a tap");
 				Match end = Regex.Match(app.Do("drag 100000", "wait 1", "show"), "ScrollView \\d+,\\d+,\\d+,(\\d+) scroll (\\d+) of (\\d+)");
 				Assert.Equal(int.Parse(end.Groups[3].Value) - int.Parse(end.Groups[1].Value), int.Parse(end.Groups[2].Value));
 
@@ -140,6 +142,25 @@ public class StartTests
 			new UnityEngine.GameObject("label").AddComponent<atextscript>()
 				.FancyLabel2(new UnityEngine.Rect(0, 0, 480, 200), "Hallo #FF0000FFWelt\\nZeile", null, null, null, UnityEngine.TextAlignment.Left);
 			Assert.Equal(new[] { "Hallo ", "Welt", "Zeile" }, UnityEngine.GUI.Drawn.Select(d => Regex.Match(d, "\"(.*)\"").Groups[1].Value));
+		}
+	}
+
+	[Fact]
+	public void FancyLabelDropsABackslashAtAWordsEndAndStopsAtACodeCutShort()
+	{
+		lock (InProcess.Engine)
+		{
+			atextscript label = new UnityEngine.GameObject("label").AddComponent<atextscript>();
+			UnityEngine.Rect rect = new UnityEngine.Rect(0, 0, 480, 200);
+			UnityEngine.GUI.Drawn.Clear();
+			label.FancyLabel2(rect, "Pfad C:\\ Ende", null, null, null, UnityEngine.TextAlignment.Left);
+			Assert.Equal("\"Pfad C: Ende\"", Regex.Match(Assert.Single(UnityEngine.GUI.Drawn), "\".*\"").Value);
+			foreach (string text in new[] { "Nr. #", "Farbe #FF0 Ende" })
+			{
+				UnityEngine.GUI.Drawn.Clear();
+				label.FancyLabel2(rect, text, null, null, null, UnityEngine.TextAlignment.Left);
+				Assert.Empty(UnityEngine.GUI.Drawn);
+			}
 		}
 	}
 }

@@ -103,6 +103,7 @@ public class GUITouchScroll_Formen7 : MonoBehaviour
 			
 			if (touch.phase == TouchPhase.Began) {
 				scrollVelocity = 0;
+				myPosY = 0;
 			} else if (touch.phase == TouchPhase.Canceled) {
 			} else if (touch.phase == TouchPhase.Moved) {
 				scrollPosition.y += touch.deltaPosition.y;
@@ -111,8 +112,8 @@ public class GUITouchScroll_Formen7 : MonoBehaviour
 			} else if (touch.phase == TouchPhase.Ended) {
 				//Inertial scrolling calculations happen when there is no more screen contact
 				if (Mathf.Abs(myPosY) >= 10) {
-				// Velocity is in pixels per second, taken from the last Moved frame only and
-				// truncated to an int. Moves under 10 pixels leave the previous velocity in place.
+				// Velocity is in pixels per second, taken from the last Moved frame of this touch
+				// and truncated to an int. Moves under 10 pixels leave the velocity at zero.
 				scrollVelocity = (int)(myPosY/myTime);
 				}
 				timeTouchPhaseEnded = Time.time;
@@ -126,9 +127,9 @@ public class GUITouchScroll_Formen7 : MonoBehaviour
 				float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
-				// t is already divided by inertiaDuration, so this compares against 0.5 of the
-				// normalized time. The velocity is cleared a quarter second after release.
-				if(t >= inertiaDuration) 
+				// t is already divided by inertiaDuration, so the velocity is cleared once the
+				// full duration has passed.
+				if(t >= 1) 
 				{
 					scrollVelocity = 0;
 				}
@@ -191,6 +192,7 @@ public class GUITouchScroll_Formen7 : MonoBehaviour
 		GUILayout.Label (GUIContent.none, imgStyle, GUILayout.Width(Screen.width-2*imgStyle.margin.left), GUILayout.Height(myBottomImgHeight));
 		
 		GUILayout.Space(Screen.height/4);
+		GUILayout.EndVertical();
 		GUI.EndScrollView ();
 	}
 }

@@ -100,6 +100,7 @@ public class GUITouchScroll_Geometrie5 : MonoBehaviour
 			
 			if (touch.phase == TouchPhase.Began) {
 				scrollVelocity = 0;
+				myPosY = 0;
 			} else if (touch.phase == TouchPhase.Canceled) {
 				
 			} else if (touch.phase == TouchPhase.Moved) {
@@ -122,9 +123,8 @@ public class GUITouchScroll_Geometrie5 : MonoBehaviour
 				float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
-				// t is normalized, so comparing it with inertiaDuration stops the glide at half
-				// its duration.
-				if(t >= inertiaDuration) 
+				// t is normalized, so the glide stops once it reaches 1.
+				if(t >= 1) 
 				{
 					scrollVelocity = 0;
 				}
@@ -209,6 +209,7 @@ public class GUITouchScroll_Geometrie5 : MonoBehaviour
 		GUILayout.Label (tbg5, tbgStyle, GUILayout.Width(Screen.width));
 		
 		GUILayout.Space(Screen.height/4);
+		GUILayout.EndVertical();
 		GUI.EndScrollView ();
 	}
 }

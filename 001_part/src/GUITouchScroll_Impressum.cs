@@ -136,6 +136,7 @@ public class GUITouchScroll_Impressum : MonoBehaviour
             if (iTouch.phase == TouchPhase.Began)
             {
                 scrollVelocity = 0f;
+                myPosY = 0;
             }
             else if (iTouch.phase == TouchPhase.Moved)
             {
@@ -165,7 +166,7 @@ public class GUITouchScroll_Impressum : MonoBehaviour
             scrollPosition.y += frameVelocity * Time.deltaTime;
 
             // after N seconds, we've stopped
-            if (t >= inertiaDuration)
+            if (t >= 1)
                 scrollVelocity = 0.0f;
         }
     }
@@ -200,6 +201,7 @@ public class GUITouchScroll_Impressum : MonoBehaviour
         GUILayout.Label(tbg5, tbgStyle, GUILayout.Width(Screen.width));
         // A blank quarter screen after the last text lets it be scrolled clear of the bottom edge.
         GUILayout.Space(Screen.height / 4);
+        GUILayout.EndVertical();
         GUI.EndScrollView();
     }
 

@@ -85,7 +85,7 @@ public class GUITouchScroll_Melririo5 : MonoBehaviour
 			this.tbg9,
 			this.tbg10,
 			this.tbg11
-		})), screenWidth) + this.rbgStyle.CalcHeight(new GUIContent("\n\n\n"), screenWidth) + (float)(44 * Screen.height / 75) + num + (float)(1025 * (Screen.height / 1136));
+		})), screenWidth) + this.rbgStyle.CalcHeight(new GUIContent("\n\n\n"), screenWidth) + (float)(44 * Screen.height / 75) + num + (float)(1025 * Screen.height / 1136);
 		Texture2D[] array = this.imgList;
 		for (int i = 0; i < array.Length; i++)
 		{
@@ -111,7 +111,7 @@ public class GUITouchScroll_Melririo5 : MonoBehaviour
 				float num = (Time.time - this.timeTouchPhaseEnded) / 0.5f;
 				float num2 = Mathf.Lerp(this.scrollVelocity, 0f, num);
 				this.scrollPosition.y = this.scrollPosition.y + num2 * Time.deltaTime;
-				if (num >= 0.5f)
+				if (num >= 1f)
 				{
 					this.scrollVelocity = 0f;
 				}
@@ -126,6 +126,7 @@ public class GUITouchScroll_Melririo5 : MonoBehaviour
 				{
 					// A new touch stops any coast at once, so the page halts under the finger.
 					this.scrollVelocity = 0f;
+					this.myPosY = 0f;
 				}
 				else
 				{

@@ -115,6 +115,7 @@ public class GUITouchScroll_Melririo7 : MonoBehaviour
             if (iTouch.phase == TouchPhase.Began)
             {
                 scrollVelocity = 0f;
+                myPosY = 0;
             }
             else if (iTouch.phase == TouchPhase.Moved)
             {
@@ -146,7 +147,7 @@ public class GUITouchScroll_Melririo7 : MonoBehaviour
             scrollPosition.y += frameVelocity * Time.deltaTime;
 
             // after N seconds, we've stopped
-            if (t >= inertiaDuration)
+            if (t >= 1)
                 scrollVelocity = 0.0f;
         }
     }
@@ -191,6 +192,7 @@ public class GUITouchScroll_Melririo7 : MonoBehaviour
         GUILayout.EndVertical();
         GUILayout.EndHorizontal();
         GUILayout.Space(Screen.height / 4);
+        GUILayout.EndVertical();
         GUI.EndScrollView();
     }
 

@@ -109,6 +109,7 @@ public class GUITouchScroll_Prozente7 : MonoBehaviour
             if (iTouch.phase == TouchPhase.Began)
             {
                 scrollVelocity = 0f;
+                myPosY = 0;
             }
             else if (iTouch.phase == TouchPhase.Moved)
             {
@@ -138,7 +139,7 @@ public class GUITouchScroll_Prozente7 : MonoBehaviour
             scrollPosition.y += frameVelocity * Time.deltaTime;
 
             // after N seconds, we've stopped
-            if (t >= inertiaDuration)
+            if (t >= 1)
                 scrollVelocity = 0.0f;
         }
     }
@@ -181,6 +182,7 @@ public class GUITouchScroll_Prozente7 : MonoBehaviour
         imgStyle.normal.background = imgList[5];
         GUILayout.Label(GUIContent.none, imgStyle, GUILayout.Width(Screen.width - (2 * imgStyle.margin.left)), GUILayout.Height(Screen.height));
         GUILayout.Space(Screen.height / 4);
+        GUILayout.EndVertical();
         GUI.EndScrollView();
     }
 

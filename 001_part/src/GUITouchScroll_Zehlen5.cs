@@ -134,8 +134,8 @@ public class GUITouchScroll_Zehlen5 : MonoBehaviour {
 		// sum or the page will cut off early or leave blank space at the end.
 		totalHeight = 15*headerSize.y +
 			wbgStyle.CalcHeight(new GUIContent(wbg1 + wbg2 + wbg3 + wbg4 + wbg5 + wbg6 + wbg7 + wbg8), scrW) +
-			tbgStyle.CalcHeight(new GUIContent(tbg1 + tbg2 + tbg3 + tbg4 + tbg5 + tbg6 + tbg7 + tbg8 + tbg9 + tbg10 + tbg11 + tbg12 + tbg13 + tbg14 + tbg15 + tbg16 + tbg17 + tbg18), scrW) +
-			bbgStyle.CalcHeight(new GUIContent(bbg1 + bbg2), scrW) +
+			tbgStyle.CalcHeight(new GUIContent(tbg1 + tbg2 + tbg4 + tbg5 + tbg6 + tbg7 + tbg8 + tbg9 + tbg10 + tbg11 + tbg12 + tbg13 + tbg14 + tbg15 + tbg16 + tbg17 + tbg18), scrW) +
+			bbgStyle.CalcHeight(new GUIContent(bbg1 + bbg2 + bbg3), scrW) +
 			rbgStyle.CalcHeight(new GUIContent("\n\n\n\n\n\n\n\n\n\n\n"), scrW) +
 			44*Screen.height/75 + rbgSpace + 550f;
 
@@ -163,6 +163,7 @@ public class GUITouchScroll_Zehlen5 : MonoBehaviour {
 			if (touch.phase == TouchPhase.Began) {
 				// A new touch stops any running inertia immediately.
 				scrollVelocity = 0;
+				myPosY = 0;
 			} else if (touch.phase == TouchPhase.Canceled) {
 				
 			} else if (touch.phase == TouchPhase.Moved) {
@@ -189,7 +190,7 @@ public class GUITouchScroll_Zehlen5 : MonoBehaviour {
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 				
 				// Check whether inertia over, in which case stop the list from moving
-				if (t >= inertiaDuration) scrollVelocity = 0;
+				if (t >= 1) scrollVelocity = 0;
 			}
 		}
 	}
@@ -257,10 +258,7 @@ public class GUITouchScroll_Zehlen5 : MonoBehaviour {
 			GUILayout.Label(tbg4, tbgStyle, GUILayout.Width (Screen.width));
 			GUILayout.Label("Tipps und Tricks", rbgStyle, GUILayout.Width (Screen.width/2));
 			GUILayout.BeginHorizontal();
-				// This bar height is measured from tbg2 and bbg2, not from the tbg5 and tbg7 drawn
-				// beside it, so changing either set of strings changes how well the bar matches
-				// its text.
-				tempHeightRbg = tbgStyle.CalcHeight(new GUIContent(tbg2), Screen.width) + bbgStyle.CalcHeight(new GUIContent(bbg2), Screen.width );
+				tempHeightRbg = tbgStyle.CalcHeight(new GUIContent(tbg5), Screen.width) + tbgStyle.CalcHeight(new GUIContent(tbg7), Screen.width );
 				GUILayout.Label(GUIContent.none, rbgLeftStyle, GUILayout.Width (Screen.width/26), GUILayout.Height (tempHeightRbg));
 				GUILayout.BeginVertical();
 					GUILayout.Label(tbg5, tbgStyle, GUILayout.Width (25*Screen.width/26));

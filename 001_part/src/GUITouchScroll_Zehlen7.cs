@@ -113,6 +113,7 @@ public class GUITouchScroll_Zehlen7 : MonoBehaviour
 			{
 			case TouchPhase.Began:
 				scrollVelocity = 0.0f;
+				myPosY = 0;
 				break;
 			case TouchPhase.Canceled:
 				break;
@@ -148,9 +149,8 @@ public class GUITouchScroll_Zehlen7 : MonoBehaviour
 				// Speed falls linearly from the release speed to zero as t goes from 0 to 1, so a
 				// 1500 px/s glide covers about 375 px over its half second.
 				scrollPosition.y += frameVelocity * Time.deltaTime;
-				// t is compared with inertiaDuration (0.5), not 1, so velocity is cleared at a
-				// quarter second, halfway through the fade.
-				if (t >= inertiaDuration)
+				// Velocity is cleared when t reaches 1, at the end of the fade.
+				if (t >= 1)
 				{
 					scrollVelocity = 0.0f;
 				}
@@ -239,6 +239,7 @@ public class GUITouchScroll_Zehlen7 : MonoBehaviour
 
 		// Extra space at the end lets the last image scroll fully into view.
 		GUILayout.Space(Screen.height/4);
+		GUILayout.EndVertical();
 
 		GUI.EndScrollView();
 	}

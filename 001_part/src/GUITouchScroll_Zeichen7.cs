@@ -94,6 +94,7 @@ public class GUITouchScroll_Zeichen7 : MonoBehaviour
 			{
 			case TouchPhase.Began:
 				scrollVelocity = 0.0f;
+				myPosY = 0;
 				break;
 			case TouchPhase.Canceled:
 				break;
@@ -125,9 +126,8 @@ public class GUITouchScroll_Zeichen7 : MonoBehaviour
 				// t ranges from 0 at the start to 1 at the end of the inertia duration
 				float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
-				// With t normalised and inertiaDuration at 0.5, the glide is cut off at a quarter
-				// second, before the fade reaches zero.
-				if (t >= inertiaDuration)
+				// With t normalised, the glide ends when the fade reaches zero.
+				if (t >= 1)
 				{
 					scrollVelocity = 0.0f;
 				}
@@ -166,6 +166,7 @@ public class GUITouchScroll_Zeichen7 : MonoBehaviour
 		GUILayout.Label(GUIContent.none, imgStyle, GUILayout.Width(Screen.width - 2*imgStyle.margin.left), GUILayout.Height(Screen.height));
 
 		GUILayout.Space(Screen.height/4);
+		GUILayout.EndVertical();
 
 		GUI.EndScrollView();
 	}

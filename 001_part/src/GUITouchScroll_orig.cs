@@ -210,7 +210,7 @@ public class GUITouchScroll_orig : MonoBehaviour
 				float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
 				scrollPosition.y += frameVelocity * Time.deltaTime;
 
-				if(t >= inertiaDuration)
+				if(t >= 1)
 					scrollVelocity = 0.0f;
 			}
 		}

@@ -127,7 +127,7 @@ public class MainScreenGUI_copy : MonoBehaviour {
 	
 	private bool snapshotGUI;
 	
-	private string pathDir = Application.persistentDataPath + "/../../../../DCIM/AllaTor";
+	private string pathDir;
 
 	private byte[] PNGbytes;
 	
@@ -197,6 +197,7 @@ public class MainScreenGUI_copy : MonoBehaviour {
 		frame.SetActiveRecursively(false);
 		
 		// Created once at start, so the save button can write without checking for the folder.
+		pathDir = Application.persistentDataPath + "/../../../../DCIM/AllaTor";
 		if (!Directory.Exists(pathDir)) {
 			Directory.CreateDirectory(pathDir);
 		}
@@ -695,6 +696,7 @@ public class MainScreenGUI_copy : MonoBehaviour {
 					// Clear the preview texture before turning the menus back on, so the frozen
 					// shot does not stay over the live scene.
 					snapshotGUI = false;
+					Destroy(capturedShot.guiTexture.texture);
 					capturedShot.guiTexture.texture = null;
 					mainGUI = true;
 				}

@@ -78,8 +78,7 @@ public class atextscript : MonoBehaviour {
 		
 		GUILayout.BeginArea(rect);
 		
-		// The vertical group is sized from rect.height, not rect.width.
-		GUILayout.BeginVertical(GUILayout.ExpandHeight(true),GUILayout.Width(rect.height),GUILayout.MinWidth(rect.height));
+		GUILayout.BeginVertical(GUILayout.ExpandHeight(true),GUILayout.Width(rect.width),GUILayout.MinWidth(rect.width));
 		GUILayout.BeginHorizontal(GUILayout.ExpandWidth(true),GUILayout.Width(rect.width),GUILayout.MinWidth(rect.width));
 			if(alignment == TextAlignment.Center || alignment == TextAlignment.Right)
 				GUILayout.FlexibleSpace();
@@ -103,14 +102,14 @@ public class atextscript : MonoBehaviour {
 					
 				for (int j=0; j < words[i].Length; )
 				{
+					// A backslash or hash at the very end of a word is followed by a space.
+					char next = j+1 < words[i].Length ? words[i][j+1] : ' ';
 					if (words[i][j] == '\\')
 					{
-						// A backslash or hash at the very end of a word reads past its end and
-						// throws.
-						if (words[i][j+1] == 'n') {
+						if (next == 'n') {
 							forceNewLine++;
 						}
-						else if (words[i][j+1] == '#') {
+						else if (next == '#') {
 							textBuffer += "#";
 						}
 						// Unknown escapes are skipped along with their backslash.
@@ -119,23 +118,23 @@ public class atextscript : MonoBehaviour {
 					else if (words[i][j] == '#')
 					{
 						hasNewColor = true;
-						if (words[i][j+1] == '!')
+						if (next == '!')
 						{
 									// This reads the skin label colour again, which undoes any
 									// earlier custom colour.
 									originalColor = GUI.skin.GetStyle("Label").normal.textColor;
 						}
-						else if (words[i][j+1] == 'n')
+						else if (next == 'n')
 						{
 							if(normalFont != null)
 								localFont = normalFont;
 						}
-						else if (words[i][j+1] == 'x')
+						else if (next == 'x')
 						{
 							if(boldFont != null)
 								localFont = boldFont;
 						}
-						else if (words[i][j+1] == 'i')
+						else if (next == 'i')
 						{
 							if(italicFont != null)
 								localFont = italicFont;
@@ -145,11 +144,13 @@ public class atextscript : MonoBehaviour {
 							string colorString1, colorString2, colorString3, colorString4;
 							float r, g, b, a;
 					
-							// parse the colorstring :
-							colorString1 = (words[i]).Substring(j+1, 2);
-							colorString2 = (words[i]).Substring(j+3, 2);
-							colorString3 = (words[i]).Substring(j+5, 2);
-							colorString4 = (words[i]).Substring(j+7, 2);
+							// parse the colorstring; a code cut short by the word's end is padded
+							// with spaces, which are no hex digits:
+							string colorString = (words[i] + "        ").Substring(j+1, 8);
+							colorString1 = colorString.Substring(0, 2);
+							colorString2 = colorString.Substring(2, 2);
+							colorString3 = colorString.Substring(4, 2);
+							colorString4 = colorString.Substring(6, 2);
 					
 							r = HexStringToInt(colorString1)/255.0f;
 							g = HexStringToInt(colorString2)/255.0f;
@@ -160,8 +161,9 @@ public class atextscript : MonoBehaviour {
 							if (r < 0 || g < 0 || b < 0 || a < 0)
 							{ 
 								Debug.Log("Invalid color sequence");
-								// Returning here skips EndHorizontal, EndVertical and EndArea, so
-								// the layout groups stay unbalanced.
+								GUILayout.EndHorizontal();
+								GUILayout.EndVertical();
+								GUILayout.EndArea();
 								return;
 							}
 							originalColor = new Color(r,g,b,a);

@@ -73,17 +73,16 @@ public class quizScript : MonoBehaviour {
 		GUILayout.BeginHorizontal();
 		GUILayout.Label("Timer:",GUILayout.Width(Screen.width/12));
 		GUILayout.Label(seconds.ToString());
-		// This ends a vertical group although the one opened just above is horizontal.
-		GUILayout.EndVertical();
+		GUILayout.EndHorizontal();
 	}
 	
 	IEnumerator checkAnswer(int id, bool timeup){
 		// A guard so that repeated clicks, or a timeout firing every frame while seconds is 0,
 		// score only once until the 2-second reveal is over.
 		if(!isAnswered){
-			// With seconds from 20 down to 0 this gives |20-10| = 10 right at the start, 0 at 10
-			// seconds left and 10 again at 0; the bonus is timeTaken*10.
-			int timeTaken = Mathf.Abs(seconds - 10);
+			// With seconds from 20 down to 0 this gives 20-10 = 10 right at the start, falling to 0
+			// at 10 seconds left and staying there; the bonus is timeTaken*10.
+			int timeTaken = Mathf.Max(seconds - 10, 0);
 		
 			isAnswered = true;
 			Debug.Log(id);
@@ -99,14 +98,12 @@ public class quizScript : MonoBehaviour {
 				
 				yield return new WaitForSeconds(2);
 					
-				// Points are only added when this is not the last question, so a correct last
-				// answer adds nothing.
+				score += 100;
+				if(timeTaken <= 10)
+				{
+					score += timeTaken*10;
+				}
 				if(currQuestion<question.Length-1){
-					score += 100;
-					if(timeTaken <= 10)
-					{
-						score += timeTaken*10;
-					}
 					currQuestion++;
 					Debug.Log(currQuestion);
 					Debug.Log("Score:" + score);

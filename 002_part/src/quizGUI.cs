@@ -350,9 +350,9 @@ public class quizGUI : MonoBehaviour
 		{
 			stopTimer = true;
 			// At 20 seconds or more left, timeTaken is seconds-20, so the bonus is 10 points per
-			// second above 20. At 25 left it is 5*10=50; with 30 left it is 100. Below 10 left the
-			// absolute value climbs past 10 again and no bonus is given.
-			int timeTaken = Mathf.Abs(seconds - 20);
+			// second above 20. At 25 left it is 5*10=50; with 30 left it is 100. Below 20 left it
+			// stays 0 and no bonus is given.
+			int timeTaken = Mathf.Max(seconds - 20, 0);
 			isAnswered = true;
 			int i;
 		
@@ -391,7 +391,7 @@ public class quizGUI : MonoBehaviour
 					PlayerPrefs.SetInt("score"+category, score);
 					PlayerPrefs.SetInt("numCorrect", numCorrect);
 					PlayerPrefs.SetInt("totalTime", totalTime);
-					
+					db.CloseDB();
 					quizEndGUI.SetActive(true);
 					// The style reset and timer restart below still run on this frame after the
 					// object is disabled.

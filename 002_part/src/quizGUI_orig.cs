@@ -58,7 +58,7 @@ public class quizGUI_orig : MonoBehaviour{
 	
 	public dbAccess db;
 	
-	public Texture[] timerTextures = new Texture[29];
+	public Texture[] timerTextures = new Texture[31];
 	public GUIStyle timerStyle;
 	
 	public bool stopTimer;
@@ -166,7 +166,8 @@ public class quizGUI_orig : MonoBehaviour{
 			// index is 30-seconds, e.g. 10 s elapsed gives seconds 21 and frame 9.
 			float t = 31 - (Time.time - startTime);
 			seconds = (int) (t % 60);
-			timerStyle.normal.background = (Texture2D)timerTextures[30-seconds];
+			if (seconds < 31)
+				timerStyle.normal.background = (Texture2D)timerTextures[30-seconds];
 			if (seconds <= 5)
 			{
 				Debug.Log(seconds);
@@ -306,9 +307,9 @@ public class quizGUI_orig : MonoBehaviour{
 		if(!isAnswered)
 		{
 			stopTimer = true;
-			// The speed bonus is based on the distance from 20 remaining seconds: with 25 left,
-			// timeTaken is 5 and adds 50 points.
-			int timeTaken = Mathf.Abs(seconds - 20);
+			// The speed bonus counts the seconds left above 20: with 25 left, timeTaken is 5 and
+			// adds 50 points; below 20 left it is 0.
+			int timeTaken = Mathf.Max(seconds - 20, 0);
 			isAnswered = true;
 			if(id.Equals(correctAnswer[currQuestion]))
 			{
