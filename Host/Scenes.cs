@@ -119,15 +119,15 @@ static class Scenes
 		GameObject topics = Obj("GuideGUI_2");
 		Add<GuideGUI_1>(grades, g => { g.guideGUI_2 = topics; g.backText = Back; });
 		Add<guide_back_behavior>(topics, b => { b.prevMenu = grades; b.backText = Back; });
-		GameObject zehlen5 = Topic<GUITouchScroll_Zehlen5>("Zehlen5", topics), melririo5 = Topic<GUITouchScroll_Melririo5>("Melririo5", topics);
-		GameObject geometrie5 = Topic<GUITouchScroll_Geometrie5>("Geometrie5", topics), melririo7 = Topic<GUITouchScroll_Melririo7>("Melririo7", topics);
+		GameObject zahlen5 = Topic<GUITouchScroll_Zahlen5>("Zahlen5", topics), groessen5 = Topic<GUITouchScroll_Groessen5>("Groessen5", topics);
+		GameObject geometrie5 = Topic<GUITouchScroll_Geometrie5>("Geometrie5", topics), groessen7 = Topic<GUITouchScroll_Groessen7>("Groessen7", topics);
 		GameObject prozente7 = Topic<GUITouchScroll_Prozente7>("Prozente7", topics), zeichen7 = Topic<GUITouchScroll_Zeichen7>("Zeichen7", topics);
-		GameObject formen7 = Topic<GUITouchScroll_Formen7>("Formen7", topics), zehlen7 = Topic<GUITouchScroll_Zehlen7>("Zehlen7", topics);
+		GameObject formen7 = Topic<GUITouchScroll_Formen7>("Formen7", topics), zahlen7 = Topic<GUITouchScroll_Zahlen7>("Zahlen7", topics);
 		Add<GuideGUI_2>(topics, g =>
 		{
 			g.prevMenu = grades; g.backText = Back;
-			g.Zahlen5 = zehlen5; g.Melririo5 = melririo5; g.Geometrie5 = geometrie5; g.Melririo7 = melririo7;
-			g.Prozente7 = prozente7; g.Zeichen7 = zeichen7; g.Formen7 = formen7; g.Zehlen7 = zehlen7;
+			g.Zahlen5 = zahlen5; g.Groessen5 = groessen5; g.Geometrie5 = geometrie5; g.Groessen7 = groessen7;
+			g.Prozente7 = prozente7; g.Zeichen7 = zeichen7; g.Formen7 = formen7; g.Zahlen7 = zahlen7;
 		});
 	}
 

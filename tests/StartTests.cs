@@ -97,9 +97,9 @@ public class StartTests
 			Assert.Equal(new[] { "btn56Style", "btn710Style", "backButtonStyle" }, grades.Where(c => c.Kind == "Button").Select(c => c.Style));
 
 			app.Do("click btn56Style");
-			Assert.Equal(new[] { "backButtonStyle", "btnZahlenStyle", "btnGrobenStyle", "btnGeometrieStyle" },
+			Assert.Equal(new[] { "backButtonStyle", "btnZahlenStyle", "btnGroessenStyle", "btnGeometrieStyle" },
 				app.Show().Where(c => c.Kind == "Button").Select(c => c.Style));
-			Assert.Contains("Zehlen5: active", app.Do("click btnZahlenStyle"));
+			Assert.Contains("Zahlen5: active", app.Do("click btnZahlenStyle"));
 			Assert.Contains("GuideGUI_2: active", app.Do("click Zurück"));
 			Assert.Contains("GuideGUI_1: active", app.Do("click Zurück"));
 			Assert.Contains("scene: MainMenu", app.Do("click Zurück"));
@@ -109,9 +109,9 @@ public class StartTests
 	[Fact]
 	public void EveryTopicPageScrollsGlidesAndStopsAtItsEnd()
 	{
-		var pages = new[] { new[] { "btn56Style", "btnZahlenStyle", "Zehlen5" }, new[] { "btn56Style", "btnGrobenStyle", "Melririo5" },
+		var pages = new[] { new[] { "btn56Style", "btnZahlenStyle", "Zahlen5" }, new[] { "btn56Style", "btnGroessenStyle", "Groessen5" },
 			new[] { "btn56Style", "btnGeometrieStyle", "Geometrie5" }, new[] { "btn710Style", "btnZeichenStyle", "Zeichen7" },
-			new[] { "btn710Style", "btnZahlenStyle", "Zehlen7" }, new[] { "btn710Style", "btnGrobenStyle", "Melririo7" },
+			new[] { "btn710Style", "btnZahlenStyle", "Zahlen7" }, new[] { "btn710Style", "btnGroessenStyle", "Groessen7" },
 			new[] { "btn710Style", "btnFormenStyle", "Formen7" }, new[] { "btn710Style", "btnProzenteStyle", "Prozente7" } };
 		using (App app = new App())
 		{

@@ -17,20 +17,20 @@ public class GuideGUI_2 : MonoBehaviour
 	public GUIStyle backButtonStyle;
 
 	public GUIStyle btnZahlenStyle;
-	public GUIStyle btnGrobenStyle;
+	public GUIStyle btnGroessenStyle;
 	public GUIStyle btnGeometrieStyle;
 	public GUIStyle btnZeichenStyle;
 	public GUIStyle btnProzenteStyle;
 	public GUIStyle btnFormenStyle;
 
 	public GameObject Zahlen5;
-	public GameObject Melririo5;
+	public GameObject Groessen5;
 	public GameObject Geometrie5;
-	public GameObject Melririo7;
+	public GameObject Groessen7;
 	public GameObject Prozente7;
 	public GameObject Zeichen7;
 	public GameObject Formen7;
-	public GameObject Zehlen7;
+	public GameObject Zahlen7;
 	
 	void Start() // Font sizes and positional adjustments
 	{
@@ -62,11 +62,11 @@ public class GuideGUI_2 : MonoBehaviour
 				gameObject.SetActive(false);
 			}
 			
-			//Melririo
-			if(GUI.Button(new Rect(5*Screen.width/96, 11*Screen.height/40, 43*Screen.width/48, Screen.height/10), GUIContent.none, btnGrobenStyle))
+			//Groessen
+			if(GUI.Button(new Rect(5*Screen.width/96, 11*Screen.height/40, 43*Screen.width/48, Screen.height/10), GUIContent.none, btnGroessenStyle))
 			{
 				Camera.main.audio.Play();
-				Melririo5.SetActive(true);
+				Groessen5.SetActive(true);
 				gameObject.SetActive(false);
 			}
 			
@@ -92,16 +92,15 @@ public class GuideGUI_2 : MonoBehaviour
 			if(GUI.Button(new Rect(5*Screen.width/96, 11*Screen.height/40, 43*Screen.width/48, Screen.height/10), GUIContent.none, btnZahlenStyle))
 			{
 				Camera.main.audio.Play();
-				// In this band the number button opens Zehlen7.
-				Zehlen7.SetActive(true);
+				Zahlen7.SetActive(true);
 				gameObject.SetActive(false);
 			}
 			
-			//Melririo
-			if(GUI.Button(new Rect(5*Screen.width/96, 2*Screen.height/5, 43*Screen.width/48, Screen.height/10), GUIContent.none, btnGrobenStyle))
+			//Groessen
+			if(GUI.Button(new Rect(5*Screen.width/96, 2*Screen.height/5, 43*Screen.width/48, Screen.height/10), GUIContent.none, btnGroessenStyle))
 			{
 				Camera.main.audio.Play();
-				Melririo7.SetActive(true);
+				Groessen7.SetActive(true);
 				gameObject.SetActive(false);
 			}
 			

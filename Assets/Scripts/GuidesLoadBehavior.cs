@@ -3,9 +3,9 @@ using UnityEngine;
 public class GuidesLoadBehavior : MonoBehaviour 
 {
 	private GameObject Zahlen5;
-	private GameObject Melririo5;
+	private GameObject Groessen5;
 	private GameObject Geometrie5;
-	private GameObject Melririo7;
+	private GameObject Groessen7;
 	private GameObject Prozente7;
 	private GameObject Zeichen7;
 	private GameObject Formen7;
@@ -26,18 +26,17 @@ public class GuidesLoadBehavior : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		// The scene object is named "Zehlen5", while the field is Zahlen5.
-		Zahlen5=GameObject.Find("Zehlen5");
+		Zahlen5=GameObject.Find("Zahlen5");
 		Zahlen5.SetActive(false);
 		
-		Melririo5=GameObject.Find("Melririo5");
-		Melririo5.SetActive(false);
+		Groessen5=GameObject.Find("Groessen5");
+		Groessen5.SetActive(false);
 		
 		Geometrie5=GameObject.Find("Geometrie5");
 		Geometrie5.SetActive(false);
 		
-		Melririo7=GameObject.Find("Melririo7");
-		Melririo7.SetActive(false);
+		Groessen7=GameObject.Find("Groessen7");
+		Groessen7.SetActive(false);
 		
 		Prozente7=GameObject.Find("Prozente7");
 		Prozente7.SetActive(false);
@@ -48,7 +47,7 @@ public class GuidesLoadBehavior : MonoBehaviour
 		Formen7=GameObject.Find("Formen7");
 		Formen7.SetActive(false);
 		
-		Zahlen7=GameObject.Find("Zehlen7");
+		Zahlen7=GameObject.Find("Zahlen7");
 		Zahlen7.SetActive(false);
 		
 		// The first guide page starts visible and the grade page hidden.

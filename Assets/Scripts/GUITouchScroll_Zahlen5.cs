@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class GUITouchScroll_Zehlen5 : MonoBehaviour {
+public class GUITouchScroll_Zahlen5 : MonoBehaviour {
 	
 	const float inertiaDuration = 0.5f; // Time for the scroll velocity to ease out (longer = slower)
 	

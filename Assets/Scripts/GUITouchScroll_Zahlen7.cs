@@ -4,7 +4,7 @@ using UnityEngine;
 /// Scrollable reference page drawn with IMGUI; touch drags scroll it and a swipe leaves a short
 /// glide that fades out over inertiaDuration seconds.
 /// </summary>
-public class GUITouchScroll_Zehlen7 : MonoBehaviour
+public class GUITouchScroll_Zahlen7 : MonoBehaviour
 {
 
 	private float scrollVelocity=0;

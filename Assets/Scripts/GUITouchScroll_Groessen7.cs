@@ -6,7 +6,7 @@ using UnityEngine;
 /// scroll offset and a decaying coast, OnGUI lays out headers, two pictures and a note box inside
 /// one scroll view.
 /// </summary>
-public class GUITouchScroll_Melririo7 : MonoBehaviour
+public class GUITouchScroll_Groessen7 : MonoBehaviour
 {
 
     // a constant for how long the scroll velocity should be actif

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Scrollable reference page drawn with IMGUI. Sizes come from the screen once in Start, and Update
 /// adds touch drag and a short coast after release.
 /// </summary>
-public class GUITouchScroll_Melririo5 : MonoBehaviour
+public class GUITouchScroll_Groessen5 : MonoBehaviour
 {
 	private const float inertiaDuration = 0.5f;
 	public GUISkin optionsSkin;
