@@ -51,7 +51,7 @@ public class GUITouchScroll_Groessen5 : MonoBehaviour
 	{
 		// The window starts one tenth down and fills the remaining nine tenths. On a 1136 px
 		// screen this gives y 113 and height 1022, with integer division.
-		this.windowRect = new Rect(0f, (float)(Screen.height / 10), (float)Screen.width + this.windowMargin.x, (float)(9 * Screen.height / 10));
+		this.windowRect = new Rect(0f, Screen.height / 10, Screen.width + this.windowMargin.x, 9 * Screen.height / 10);
 		// Font sizes and padding follow the screen so the page keeps its proportions. For example,
 		// a 640 px wide screen gives header text 26 and body text 24.
 		this.headerStyle.fontSize = Screen.width / 24;
@@ -65,8 +65,7 @@ public class GUITouchScroll_Groessen5 : MonoBehaviour
 		this.rbgStyle.fontSize = Screen.width / 26;
 		this.rbgStyle.padding = new RectOffset(Screen.width / 24, Screen.width / 24, Screen.height / 80, 0);
 		this.imgStyle.margin = new RectOffset(Screen.width / 48, Screen.width / 48, Screen.height / 80, Screen.height / 80);
-		float screenWidth = (float)Screen.width;
-		float num = (float)Screen.height;
+		float screenWidth = Screen.width;
 		// The scroll height is estimated, not measured from the layout. It adds eight header
 		// heights, all body texts measured as one string at full screen width, a three-line tips
 		// label, and fixed screen fractions. For example, 44 * 1136 / 75 gives 666 px on a 1136 px
@@ -85,17 +84,15 @@ public class GUITouchScroll_Groessen5 : MonoBehaviour
 			this.tbg9,
 			this.tbg10,
 			this.tbg11
-		})), screenWidth) + this.rbgStyle.CalcHeight(new GUIContent("\n\n\n"), screenWidth) + (float)(44 * Screen.height / 75) + num + (float)(1025 * Screen.height / 1136);
-		Texture2D[] array = this.imgList;
-		for (int i = 0; i < array.Length; i++)
+		})), screenWidth) + this.rbgStyle.CalcHeight(new GUIContent("\n\n\n"), screenWidth) + 44 * Screen.height / 75 + Screen.height + 1025 * Screen.height / 1136;
+		foreach (Texture2D img in this.imgList)
 		{
-			Texture2D texture2D = array[i];
 			// Each image counts as 7/8 of its texture height, so an 800 px texture adds 700.
-			this.totalHeight += (float)(7 * texture2D.height / 8);
+			this.totalHeight += 7 * img.height / 8;
 		}
 		// DoWindow draws imgList entries 0, 1, 2, 4 and 5 but never 3, so its share is taken back
 		// out. The list must therefore hold at least six textures.
-		this.totalHeight -= (float)(7 * this.imgList[3].height / 8);
+		this.totalHeight -= 7 * this.imgList[3].height / 8;
 	}
 
 	private void Update()
@@ -108,10 +105,10 @@ public class GUITouchScroll_Groessen5 : MonoBehaviour
 			{
 				// Fraction of the 0.5 s coast that has elapsed since the finger lifted. Lerp
 				// clamps it at 1, so the applied speed falls linearly to zero and never reverses.
-				float num = (Time.time - this.timeTouchPhaseEnded) / 0.5f;
-				float num2 = Mathf.Lerp(this.scrollVelocity, 0f, num);
-				this.scrollPosition.y = this.scrollPosition.y + num2 * Time.deltaTime;
-				if (num >= 1f)
+				float t = (Time.time - this.timeTouchPhaseEnded) / inertiaDuration;
+				float frameVelocity = Mathf.Lerp(this.scrollVelocity, 0f, t);
+				this.scrollPosition.y = this.scrollPosition.y + frameVelocity * Time.deltaTime;
+				if (t >= 1f)
 				{
 					this.scrollVelocity = 0f;
 				}
@@ -175,10 +172,10 @@ public class GUITouchScroll_Groessen5 : MonoBehaviour
 	private void DoWindow(int windowID)
 	{
 		// The visible scroll area is the window less listMargin on every side.
-		Vector2 vector = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
-		Rect position = new Rect(this.listMargin.x, this.listMargin.y, vector.x, vector.y);
+		Vector2 listSize = new Vector2(this.windowRect.width - 2f * this.listMargin.x, this.windowRect.height - 2f * this.listMargin.y);
+		Rect position = new Rect(this.listMargin.x, this.listMargin.y, listSize.x, listSize.y);
 		// The content height is fixed from Start. Anything laid out past totalHeight is cut off.
-		this.rList = new Rect(0f, 0f, (float)Screen.width, this.totalHeight);
+		this.rList = new Rect(0f, 0f, Screen.width, this.totalHeight);
 		// BeginScrollView returns the position clamped to the content, so drag or coast past
 		// either end is pulled back here each frame.
 		this.scrollPosition = GUI.BeginScrollView(position, this.scrollPosition, this.rList, false, false);
@@ -186,202 +183,202 @@ public class GUITouchScroll_Groessen5 : MonoBehaviour
 		// in Start.
 		GUILayout.BeginVertical(new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("Längen - Einheiten", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.wbg1, this.wbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("Längen - Umrechnungen", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg1, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		// One style is shared by every image. Its background is swapped just before each label,
 		// and IMGUI uses it at that call, so each swap must stay right before its own label.
 		this.imgStyle.normal.background = this.imgList[0];
 		GUILayout.Label(GUIContent.none, this.imgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width - 2 * this.imgStyle.margin.left)),
-			GUILayout.Height((float)(12 * Screen.height / 25))
+			GUILayout.Width(Screen.width - 2 * this.imgStyle.margin.left),
+			GUILayout.Height(12 * Screen.height / 25)
 		});
 		// The tips tab is half the screen wide and sits above the barred block that follows.
 		GUILayout.Label("Tipps und Tricks", this.rbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 2))
+			GUILayout.Width(Screen.width / 2)
 		});
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		// The left bar is sized to the text measured at full width, while the text itself is drawn
 		// at 25/26 of the width. The bar can therefore end up slightly shorter than the wrapped
 		// text.
-		float num = this.tbgStyle.CalcHeight(new GUIContent(this.tbg2), (float)Screen.width);
+		float heightBorder = this.tbgStyle.CalcHeight(new GUIContent(this.tbg2), Screen.width);
 		GUILayout.Label(GUIContent.none, this.rbgLeftStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 26)),
-			GUILayout.Height(num)
+			GUILayout.Width(Screen.width / 26),
+			GUILayout.Height(heightBorder)
 		});
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg2, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.EndVertical();
 		GUILayout.EndHorizontal();
 		GUILayout.Label("\nFlächen - Einheiten", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.wbg2, this.wbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("\nFlächen - Umrechnungen", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg3, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		this.imgStyle.normal.background = this.imgList[1];
 		GUILayout.Label(GUIContent.none, this.imgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width - 2 * this.imgStyle.margin.left)),
-			GUILayout.Height((float)(Screen.height / 2))
+			GUILayout.Width(Screen.width - 2 * this.imgStyle.margin.left),
+			GUILayout.Height(Screen.height / 2)
 		});
 		GUILayout.Label("\nRechtecks berechnest?", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg4, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("Tipps und Tricks", this.rbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 2))
+			GUILayout.Width(Screen.width / 2)
 		});
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		num = this.tbgStyle.CalcHeight(new GUIContent(this.tbg5), (float)Screen.width);
+		heightBorder = this.tbgStyle.CalcHeight(new GUIContent(this.tbg5), Screen.width);
 		GUILayout.Label(GUIContent.none, this.rbgLeftStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 26)),
-			GUILayout.Height(num)
+			GUILayout.Width(Screen.width / 26),
+			GUILayout.Height(heightBorder)
 		});
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg5, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.EndVertical();
 		GUILayout.EndHorizontal();
 		GUILayout.Label("\nVolumen - Einheiten", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.wbg3, this.wbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("\nVolumen - Umrechnungen", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg6, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		this.imgStyle.normal.background = this.imgList[2];
 		GUILayout.Label(GUIContent.none, this.imgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width - 2 * this.imgStyle.margin.left)),
-			GUILayout.Height((float)(8 * Screen.height / 25))
+			GUILayout.Width(Screen.width - 2 * this.imgStyle.margin.left),
+			GUILayout.Height(8 * Screen.height / 25)
 		});
 		GUILayout.Label(this.tbg7, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.Label("1 l = 1 dm3 1 ml = 1 cm3", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label("Tipps und Tricks", this.rbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 2))
+			GUILayout.Width(Screen.width / 2)
 		});
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		num = this.tbgStyle.CalcHeight(new GUIContent(this.tbg8), (float)Screen.width);
+		heightBorder = this.tbgStyle.CalcHeight(new GUIContent(this.tbg8), Screen.width);
 		GUILayout.Label(GUIContent.none, this.rbgLeftStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 26)),
-			GUILayout.Height(num)
+			GUILayout.Width(Screen.width / 26),
+			GUILayout.Height(heightBorder)
 		});
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg8, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.EndVertical();
 		GUILayout.EndHorizontal();
 		GUILayout.Label("Gewicht - Einheiten", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.wbg4, this.wbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("Gewicht - Umrechnungen", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label("Die Umrechnungszahl für Gewichte ist 1 000.", this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		this.imgStyle.normal.background = this.imgList[4];
 		GUILayout.Label(GUIContent.none, this.imgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width - 2 * this.imgStyle.margin.left)),
-			GUILayout.Height((float)(8 * Screen.height / 25))
+			GUILayout.Width(Screen.width - 2 * this.imgStyle.margin.left),
+			GUILayout.Height(8 * Screen.height / 25)
 		});
 		GUILayout.Label("Tipps und Tricks", this.rbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 2))
+			GUILayout.Width(Screen.width / 2)
 		});
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		num = this.tbgStyle.CalcHeight(new GUIContent(this.tbg9), (float)Screen.width);
+		heightBorder = this.tbgStyle.CalcHeight(new GUIContent(this.tbg9), Screen.width);
 		GUILayout.Label(GUIContent.none, this.rbgLeftStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 26)),
-			GUILayout.Height(num)
+			GUILayout.Width(Screen.width / 26),
+			GUILayout.Height(heightBorder)
 		});
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg9, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.EndVertical();
 		GUILayout.EndHorizontal();
 		GUILayout.Label("Wusstest du schon, dass...", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg10, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.Label("Zeit - Einheiten", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label(this.wbg5, this.wbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)Screen.width)
+			GUILayout.Width(Screen.width)
 		});
 		GUILayout.Label("Zeit - Umrechnungen", this.headerStyle, new GUILayoutOption[0]);
 		GUILayout.Label("Für die Umrechnung von Zeitspannen gilt:", this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		this.imgStyle.normal.background = this.imgList[5];
 		GUILayout.Label(GUIContent.none, this.imgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width - 2 * this.imgStyle.margin.left)),
-			GUILayout.Height((float)(2 * Screen.height / 5))
+			GUILayout.Width(Screen.width - 2 * this.imgStyle.margin.left),
+			GUILayout.Height(2 * Screen.height / 5)
 		});
 		GUILayout.Label("Tipps und Tricks", this.rbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 2))
+			GUILayout.Width(Screen.width / 2)
 		});
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		num = this.tbgStyle.CalcHeight(new GUIContent(this.tbg11), (float)Screen.width);
+		heightBorder = this.tbgStyle.CalcHeight(new GUIContent(this.tbg11), Screen.width);
 		GUILayout.Label(GUIContent.none, this.rbgLeftStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(Screen.width / 26)),
-			GUILayout.Height(num)
+			GUILayout.Width(Screen.width / 26),
+			GUILayout.Height(heightBorder)
 		});
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.Label(this.tbg11, this.tbgStyle, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(25 * Screen.width / 26))
+			GUILayout.Width(25 * Screen.width / 26)
 		});
 		GUILayout.EndVertical();
 		GUILayout.EndHorizontal();
 		GUILayout.EndVertical();
 		// Extra blank space at the end so the last block can scroll clear of the bottom edge.
-		GUILayout.Space((float)(Screen.height / 4));
+		GUILayout.Space(Screen.height / 4);
 		GUI.EndScrollView();
 	}
 }
