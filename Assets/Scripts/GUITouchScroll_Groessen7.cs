@@ -56,9 +56,9 @@ public class GUITouchScroll_Groessen7 : MonoBehaviour
         // The window starts a tenth of the screen down and fills the remaining nine tenths;
         // integer division truncates first, so a 1 920 high screen gives y 192 and height 1 728.
         windowRect = new Rect(0,
-            (float)(Screen.height / 10),
-            (float)Screen.width + windowMargin.x,
-            (float)(9 * Screen.height / 10));
+            Screen.height / 10,
+            Screen.width + windowMargin.x,
+            9 * Screen.height / 10);
 
         // Sizes are fractions of the screen so text scales with the device; on a 720 wide screen
         // the header font is 30 and its left padding 36.

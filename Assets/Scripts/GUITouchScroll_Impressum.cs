@@ -50,9 +50,9 @@ public class GUITouchScroll_Impressum : MonoBehaviour
         // Same window geometry as the other pages: a tenth of the screen is left free at the top
         // and the window fills the rest.
         windowRect = new Rect(0,
-            (float)(Screen.height / 10),
-            (float)Screen.width + windowMargin.x,
-            (float)(9 * Screen.height / 10));
+            Screen.height / 10,
+            Screen.width + windowMargin.x,
+            9 * Screen.height / 10);
 
         // The header font here is a twentieth of the width, larger than the other pages'
         // twenty-fourth; on a 720 wide screen that is 36.

@@ -54,9 +54,9 @@ public class GUITouchScroll_Prozente7 : MonoBehaviour
         // The window leaves a tenth of the screen free on top; with a 1 280 high screen y is 128
         // and height 1 152.
         windowRect = new Rect(0,
-            (float)(Screen.height / 10),
-            (float)Screen.width + windowMargin.x,
-            (float)(9 * Screen.height / 10));
+            Screen.height / 10,
+            Screen.width + windowMargin.x,
+            9 * Screen.height / 10);
 
         headerStyle.fontSize = Screen.width / 24;
         headerStyle.padding = new RectOffset(Screen.width / 20, 0,

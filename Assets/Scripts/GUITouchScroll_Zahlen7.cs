@@ -76,28 +76,28 @@ public class GUITouchScroll_Zahlen7 : MonoBehaviour
 		bbg2 = "Beispiele:\u0003Wir runden auf zwei Nachkommastellen:\n\n3,642  ≈ 3,64\n\n12,5636789  ≈ 12,56";
 		tbg2 = "Wird eine „9“ um 1 erhöht, wird aus „9“ eine „0“ und die vorstehende Ziffer erhöht sich um 1. Die „0“ am Ende wird mitgeschrieben. Das verdeutlicht, dass gerundet wurde.";
 
-		float temp1 = Screen.width;
-		float temp2 = 0f;
+		float scrW = Screen.width;
+		float rbgSpace = 0f;
 
 		if (Screen.height <= 480)
 		{
 			// Small screens get half the screen height as extra room, larger ones four fifths; the
 			// same amount is added again after the image loop.
-			temp2 = Screen.height/2;
+			rbgSpace = Screen.height/2;
 		}
 		else
 		{
-			temp2 = 4* Screen.height/5;
+			rbgSpace = 4* Screen.height/5;
 		}
 
 		// The scroll content height is estimated here rather than measured from the layout, so
 		// adding or resizing a label or image in DoWindow needs a matching change here or the end
 		// of the page is cut off or followed by empty space.
-		totalHeight = 2*headerSize.y + tbgStyle.CalcHeight(new GUIContent(tbg1 + bbg1 + bbg2 + wbg1 + tbg2), temp1) + rbgStyle.CalcHeight(new GUIContent("\n\n\n"), temp1) + (44 * Screen.height / 75) + temp2 + 600f;
+		totalHeight = 2*headerSize.y + tbgStyle.CalcHeight(new GUIContent(tbg1 + bbg1 + bbg2 + wbg1 + tbg2), scrW) + rbgStyle.CalcHeight(new GUIContent("\n\n\n"), scrW) + (44 * Screen.height / 75) + rbgSpace + 600f;
 		foreach (Texture2D i in imgList)
 			totalHeight += i.height/3;
 
-		totalHeight += temp2;
+		totalHeight += rbgSpace;
 	}
 
 	void Update()

@@ -62,17 +62,16 @@ public class GUITouchScroll_Zeichen7 : MonoBehaviour
 		
 		imgStyle.margin = new RectOffset(Screen.width/48, Screen.width/48, Screen.height/80, Screen.height/80);
 
-		float temp1 = Screen.width;
-		float temp2 = 0f;
+		float rbgSpace = 0f;
 		
 		if (Screen.height <= 480)
 		{
 			// Unlike the reference page, small screens get no extra room here.
-			temp2 = 0f;
+			rbgSpace = 0f;
 		}
 		else
 		{
-			temp2 = 4* Screen.height/5;
+			rbgSpace = 4* Screen.height/5;
 		}
 
 		foreach (Texture2D i in imgList)
@@ -80,7 +79,7 @@ public class GUITouchScroll_Zeichen7 : MonoBehaviour
 		
 		// The fixed 850 covers the content the image loop does not count; both images are drawn
 		// one screen high, so changing their heights needs this sum revisited.
-		totalHeight += temp2 + 850f;
+		totalHeight += rbgSpace + 850f;
 	}
 
 	void Update()

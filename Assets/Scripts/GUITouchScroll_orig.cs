@@ -135,17 +135,17 @@ public class GUITouchScroll_orig : MonoBehaviour
 
 		imgStyle.margin = new RectOffset(Screen.width/48, Screen.width/48, Screen.height/80, Screen.height/80);
 
-		float ow2 = Screen.width;
-		float oh2;
+		float scrW = Screen.width;
+		float rbgSpace;
 		if (Screen.height <= 480)
-			oh2 = Screen.height/3;
+			rbgSpace = Screen.height/3;
 		else
-			oh2 = Screen.height/2;
+			rbgSpace = Screen.height/2;
 			
 		//it can be changed if the explanation changes
-		totalHeight = 4 * headerSize.y + wbgStyle.CalcHeight(new GUIContent(wbg1+wbg2), ow2) + tbgStyle.CalcHeight(new GUIContent(tbg1+tbg2+tbg3+tbg4+tbg5), ow2)
-					+ bbgStyle.CalcHeight(new GUIContent(bbg1+bbg2+bbg3), ow2) + rbgStyle.CalcHeight(new GUIContent("\n\n\n"), ow2)
-					+ 44*Screen.height/75 + oh2 + 250;
+		totalHeight = 4 * headerSize.y + wbgStyle.CalcHeight(new GUIContent(wbg1+wbg2), scrW) + tbgStyle.CalcHeight(new GUIContent(tbg1+tbg2+tbg3+tbg4+tbg5), scrW)
+					+ bbgStyle.CalcHeight(new GUIContent(bbg1+bbg2+bbg3), scrW) + rbgStyle.CalcHeight(new GUIContent("\n\n\n"), scrW)
+					+ 44*Screen.height/75 + rbgSpace + 250;
 
 	}
 	
@@ -258,8 +258,8 @@ public class GUITouchScroll_orig : MonoBehaviour
 				GUILayout.BeginHorizontal (); 
 				// Sizes the left accent bar to the combined height of the tip text and its
 				// examples.
-				float oh = tbgStyle.CalcHeight(new GUIContent(tbg2), Screen.width) + bbgStyle.CalcHeight (new GUIContent(bbg2), Screen.width);
-						GUILayout.Label (GUIContent.none, rbgLeftStyle, GUILayout.Width(Screen.width/26), GUILayout.Height (oh));
+				float heightBorder = tbgStyle.CalcHeight(new GUIContent(tbg2), Screen.width) + bbgStyle.CalcHeight (new GUIContent(bbg2), Screen.width);
+						GUILayout.Label (GUIContent.none, rbgLeftStyle, GUILayout.Width(Screen.width/26), GUILayout.Height (heightBorder));
 				GUILayout.BeginVertical();
 						// Together with the 1/26 bar this fills the row; 780 px wide gives a 30 px
 						// bar and 750 px text.
@@ -280,8 +280,8 @@ public class GUITouchScroll_orig : MonoBehaviour
 		
 				GUILayout.Label ("Tipps und Tricks", rbgStyle, GUILayout.Width (Screen.width/2));	
 				GUILayout.BeginHorizontal ();
-					 oh = tbgStyle.CalcHeight(new GUIContent(tbg5), Screen.width) + bbgStyle.CalcHeight (new GUIContent(bbg3), Screen.width);
-						GUILayout.Label (GUIContent.none, rbgLeftStyle, GUILayout.Width (Screen.width/26), GUILayout.Height (oh));
+					 heightBorder = tbgStyle.CalcHeight(new GUIContent(tbg5), Screen.width) + bbgStyle.CalcHeight (new GUIContent(bbg3), Screen.width);
+						GUILayout.Label (GUIContent.none, rbgLeftStyle, GUILayout.Width (Screen.width/26), GUILayout.Height (heightBorder));
 
 				GUILayout.BeginVertical ();
 						GUILayout.Label (tbg5, tbgStyle, GUILayout.Width(25*Screen.width/26));

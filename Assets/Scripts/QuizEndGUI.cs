@@ -196,7 +196,7 @@ public class QuizEndGUI : MonoBehaviour {
 			Debug.Log("reauthorizationFailedEvent : " + error);
 		};
 
-		((P31RestKit)Facebook.instance).debugRequests = false;
+		Facebook.instance.debugRequests = false;
 		Debug.Log ("[QuizEndGUI] End Starting Facebook.");
 
 	}

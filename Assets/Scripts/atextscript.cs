@@ -202,9 +202,9 @@ public class atextscript : MonoBehaviour {
 							GUILayout.Label(textBuffer, localGUIStyle);
 							// Trailing spaces are counted and added back as 5-pixel gaps, since a
 							// label drops their width.
-							int xTest = textBuffer.Length - textBuffer.TrimEnd(' ').Length;
-							GUILayout.Space(xTest*5f);
-							localLength += xTest * avgPpC;
+							int trailingSpaces = textBuffer.Length - textBuffer.TrimEnd(' ').Length;
+							GUILayout.Space(trailingSpaces*5f);
+							localLength += trailingSpaces * avgPpC;
 							textBuffer = string.Empty;
 							hasNewColor = false;
 							localGUIStyle.normal.textColor = originalColor;

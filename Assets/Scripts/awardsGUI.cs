@@ -95,11 +95,11 @@ public class awardsGUI : MonoBehaviour {
 		// Badges are square with a side of 23/48 of the screen width, set in a 2x2 grid.
 		GUI.Label(new Rect(Screen.width/96,(9*Screen.height)/40,(23*Screen.width)/48,(23*Screen.width)/48), GUIContent.none, badgeAlgebra);
 		
-		GUI.Label(new Rect((24.5f*(float)Screen.width)/48f,Screen.height/5,(23*Screen.width)/48,(23*Screen.width)/48), GUIContent.none, badgeArithmetik);
+		GUI.Label(new Rect((24.5f*Screen.width)/48f,Screen.height/5,(23*Screen.width)/48,(23*Screen.width)/48), GUIContent.none, badgeArithmetik);
 		
 		GUI.Label(new Rect(Screen.width/96,(23*Screen.height)/40,(23*Screen.width)/48,(23*Screen.width)/48), GUIContent.none, badgeFunc);
 		
-		GUI.Label(new Rect((24.5f*(float)Screen.width)/48f,(11*Screen.height)/20,(23*Screen.width)/48,(23*Screen.width)/48), GUIContent.none, badgeGeometrie);
+		GUI.Label(new Rect((24.5f*Screen.width)/48f,(11*Screen.height)/20,(23*Screen.width)/48,(23*Screen.width)/48), GUIContent.none, badgeGeometrie);
 		
 		// A zero-size rect makes the label anchor at a point, so scoreStyle alignment and overflow
 		// decide where it shows.

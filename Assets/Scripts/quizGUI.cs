@@ -76,14 +76,13 @@ public class quizGUI : MonoBehaviour
 		
 
 		//resize the current gui to fit the screen (because we will
-		GUITexture guiTexture2 = this.GetComponent<GUITexture>();
 		//use percentages instead of the absolute sizes for the buttons.
 		
-		guiTexture2.transform.localScale = Vector3.zero;
-		guiTexture2.transform.position = Vector3.zero;
+		guiTexture.transform.localScale = Vector3.zero;
+		guiTexture.transform.position = Vector3.zero;
 		// The zero scale and position together with the full-screen pixel inset make the texture
 		// cover the screen in pixels.
-		guiTexture2.pixelInset = new Rect(0,0,Screen.width,Screen.height);
+		guiTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		
 
 		//open the database
